@@ -1,0 +1,6 @@
+namespace Telvirex
+{
+    public class HttpManager
+    {
+    }
+}
