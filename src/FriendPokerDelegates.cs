@@ -1,0 +1,5 @@
+namespace FriendPokerDelegates
+{
+    public delegate void MultiArgsDelegate(string evt, params object[] args);
+    public delegate void ObjectDelegate(string path, object obj);
+}

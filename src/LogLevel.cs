@@ -1,0 +1,8 @@
+public enum LogLevel
+{
+    DebugLevel,
+    InformationLevel,
+    WarningLevel,
+    ErrorLevel,
+    FatalLevel
+}
