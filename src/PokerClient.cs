@@ -19,6 +19,7 @@ public class PokerClient : MonoBehaviour, IGameModuleManager
         Instance = this;
         DontDestroyOnLoad(gameObject);
         AddState(new InitGameState());
+        gameObject.AddComponent<ADLocalLog>();
     }
 
     void Start()
@@ -36,6 +37,7 @@ public class PokerClient : MonoBehaviour, IGameModuleManager
         {
             currentState.Update(Time.deltaTime, Time.unscaledDeltaTime);
         }
+        TcpManager.Update();
     }
 
     void OnDestroy()

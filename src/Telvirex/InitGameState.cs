@@ -12,6 +12,7 @@ namespace Telvirex
         public override void OnEnter(FriendPokerFSMState pre)
         {
             PokerClient.Instance.AddModule(new LuaModule());
+            PokerClient.Instance.AddModule(new NetModule());
             PokerClient.Instance.AddModule(new SDKModule());
             PokerClient.Instance.AddModule(new NativeModule());
         }

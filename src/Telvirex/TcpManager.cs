@@ -57,11 +57,15 @@ namespace Telvirex
 
         public static void send(int id)
         {
-
+            TcpClient.send(id);
         }
 
         public void HandleTcpCmd(InputPacket pack)
         {
+            if (ReceiveTcpHanler != null)
+            {
+                ReceiveTcpHanler(pack);
+            }
         }
     }
 }
