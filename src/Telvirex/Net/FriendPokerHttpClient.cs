@@ -17,6 +17,10 @@ namespace Telvirex.Net
         public HttpEventHandler ReceiveHttpHandler;
         public HttpErrorDelegate HttpErrorHandler;
 
+        private FriendPokerHttpClient()
+        {
+        }
+
         public static FriendPokerHttpClient getInstance()
         {
             if (instance == null)

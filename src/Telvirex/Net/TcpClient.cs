@@ -33,6 +33,10 @@ namespace Telvirex.Net
         private int received;
         private Queue<object> queue = new Queue<object>();
 
+        private TcpClient()
+        {
+        }
+
         public static TcpClient getInstance()
         {
             if (instance == null)
