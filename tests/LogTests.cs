@@ -34,7 +34,7 @@ public class LogTests : IDisposable
     }
 
     [Fact]
-    public void GameLogUtil_WriteAppendsAndSwitchesFiles()
+    public void GameLogUtil_WriteAppendsAndSwitchesFiles_AndTheFileAndFolderHelpers()
     {
         GameLogUtil.Write("a.log", "one");
         Assert.Equal(4, GameLogUtil.GetFileLength("a.log"));
@@ -43,11 +43,7 @@ public class LogTests : IDisposable
         GameLogUtil.Write("a.log", "three");
         Assert.Equal(10, GameLogUtil.GetFileLength("a.log"));
         Assert.Equal("one\nthree\n", File.ReadAllText(root + "a.log"));
-    }
 
-    [Fact]
-    public void GameLogUtil_FileAndFolderHelpers()
-    {
         string d = root + "d/";
         GameLogUtil.DirectoryCreate(d + "sub");
         File.WriteAllText(d + "x", "12345");
@@ -70,13 +66,13 @@ public class LogTests : IDisposable
         GameLogUtil.Write("up.log", "0123456789");
         Assert.True(GameLogUtil.SendFileToServer("up", server.Url("logs"), root + "up.log", "file"));
         Assert.True(host.RunUntil(() => reply != null));
-        Assert.Equal("up:stored logs", reply);
-        Assert.Contains("name=file; filename=up.log", server.Posts[0][1]);
-        Assert.Equal("0123456789\n", server.Posts[0][2]);
+        Assert.Equal("up:got logs", reply);
+        Assert.Contains("name=file; filename=up.log", server.Posts[0]);
+        Assert.Contains("\r\n\r\n0123456789\n\r\n--", server.Posts[0]);
 
         Assert.True(GameLogUtil.SendFileSegmentToServer("seg", server.Url("logs"), root + "up.log", 2, 6));
         Assert.True(host.RunUntil(() => server.Posts.Count == 2));
-        Assert.Equal("2345", server.Posts[1][2]);
+        Assert.Contains("\r\n\r\n2345\r\n--", server.Posts[1]);
 
         Assert.False(GameLogUtil.SendFileSegmentToServer("x", "u", root + "up.log", 5, 5));
         Assert.False(GameLogUtil.SendFileSegmentToServer("x", "u", root + "up.log", -1, 3));
@@ -88,60 +84,31 @@ public class LogTests : IDisposable
     }
 
     [Fact]
-    public void ADLocalLog_FlushesAfterTwoSecondsAndKeepsEachHoursFirstOffsetAcrossRestarts()
+    public void ADLocalLog_FlushesAfterTwoSeconds_KeepsEachHoursFirstOffset_UploadsTheHour()
     {
+        string day = DateTime.Now.ToString("yyyyMMdd"), file = LogDir + day;
+        Directory.CreateDirectory(LogDir);
+        File.WriteAllText(file, "old\n");
         new GameObject("client").AddComponent<PokerClient>();
         ADLocalLog.AddLog("first");
         ADLocalLog.AddLog("second");
-        string file = LogDir + DateTime.Now.ToString("yyyyMMdd");
         host.Frames(19);
-        Assert.False(File.Exists(file));
+        Assert.Equal(4, new FileInfo(file).Length);
         host.Frames(2);
-        Assert.Matches(@"^\d\d:\d\d:\d\d\nfirst\nsecond\n$", File.ReadAllText(file));
+        Assert.Matches(@"^old\n\d\d:\d\d:\d\d\nfirst\nsecond\n$", File.ReadAllText(file));
 
         UnityHost.Reset(host.Assets, host.Persistent, host.Cache);
         new GameObject("log").AddComponent<ADLocalLog>();
         ADLocalLog.AddLog("third");
         host.Frames(21);
         Assert.EndsWith("\nthird\n", File.ReadAllText(file));
-        string json = "{\"" + DateTime.Now.ToString("yyyyMMdd") + "\":{\"" + DateTime.Now.Hour + "\":0}}";
-        Assert.Equal(json, File.ReadAllText(LogDir + "AllLogFileRecord"));
-    }
+        Assert.Equal("{\"" + day + "\":{\"" + DateTime.Now.Hour + "\":4}}", File.ReadAllText(LogDir + "AllLogFileRecord"));
 
-    void Index(string json)
-    {
-        Directory.CreateDirectory(LogDir);
-        File.WriteAllText(LogDir + "AllLogFileRecord", json);
-    }
-
-    [Fact]
-    public void ADLocalLog_GetTimeIntervalGivesTheRangesOfItsExamples()
-    {
-        Index("{\"20200101\":{\"14\":1000,\"15\":3000,\"16\":5200}}");
-        ADLocalLog log = new GameObject("log").AddComponent<ADLocalLog>();
-        int start = -1, end = -1;
-        Assert.True(log.GetTimeInterval("20200101", new DateTime(2020, 1, 1, 15, 5, 0), ref start, ref end));
-        Assert.Equal(new[] { 1000, 5200 }, new[] { start, end });
-        Assert.True(log.GetTimeInterval("20200101", new DateTime(2020, 1, 1, 15, 20, 0), ref start, ref end));
-        Assert.Equal(new[] { 3000, 5200 }, new[] { start, end });
-        Assert.False(log.GetTimeInterval("20200101", new DateTime(2020, 1, 1, 13, 30, 0), ref start, ref end));
-        Assert.True(host.Logged("not found hour=13"));
-    }
-
-    [Fact]
-    public void ADLocalLog_SendSegmentLogFilePostsThisHoursRangeToLogUrl()
-    {
-        string day = DateTime.Now.ToString("yyyyMMdd");
-        Directory.CreateDirectory(LogDir);
-        File.WriteAllText(LogDir + day, "old\n");
-        new GameObject("log").AddComponent<ADLocalLog>();
-        ADLocalLog.AddLog("new");
-        host.Frames(21);
         ADLocalLog.logUrl = server.Url("log/{0}/{1}");
         ADLocalLog.SendSegmentLogFile("u1", (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
         Assert.True(host.RunUntil(() => server.Posts.Count == 1));
-        Assert.Equal("log/u1/" + day, server.Posts[0][0]);
-        Assert.Equal(File.ReadAllText(LogDir + day).Substring(4), server.Posts[0][2]);
+        Assert.StartsWith("log/u1/" + day + "\n", server.Posts[0]);
+        Assert.Contains("\r\n\r\n" + File.ReadAllText(file).Substring(4) + "\r\n--", server.Posts[0]);
     }
 
     [Fact]
@@ -156,10 +123,10 @@ public class LogTests : IDisposable
     }
 
     [Fact]
-    public void Wraps_LuaWritesLogsThroughGameLogUtilAndADLocalLog()
+    public void Wraps_LuaWritesLogs_GetTimeIntervalGivesItsExamplesRanges()
     {
-        Index("{\"20200101\":{\"15\":3}}");
-        File.WriteAllText(LogDir + "20200101", "0123456");
+        Directory.CreateDirectory(LogDir);
+        File.WriteAllText(LogDir + "AllLogFileRecord", "{\"20200101\":{\"14\":1000,\"15\":3000,\"16\":5200}}");
         ADLocalLog log = new GameObject("log").AddComponent<ADLocalLog>();
         using (LuaState L = new LuaState())
         {
@@ -168,18 +135,20 @@ public class LogTests : IDisposable
             ADLocalLogWrap.Register(L);
             L.EndModule();
             L.DoString(@"
-                function run(root, log, dt)
+                function run(root, log)
                     GameLogUtil.RootPath = root
                     GameLogUtil.Write('w.log', 'from lua')
                     ADLocalLog.AddLog('lua line')
                     ADLocalLog.logUrl = 'u'
-                    return GameLogUtil.GetFileLength('w.log'), ADLocalLog.IsCanLog(), ADLocalLog.Instance == log,
-                        ADLocalLog.Instance:GetTimeInterval('20200101', dt, 0, 0)
+                    return GameLogUtil.GetFileLength('w.log'), ADLocalLog.IsCanLog(), ADLocalLog.Instance == log, select(2, pcall(GameLogUtil.Write, 'w.log'))
                 end
-                function bad() return pcall(GameLogUtil.Write, 'w.log') end");
-            Assert.Equal(new object[] { 9.0, true, true, true, 3.0, 7.0 }, L.GetFunction("run").Call(root, log, new DateTime(2020, 1, 1, 15, 20, 0)));
-            Assert.Equal(new object[] { false, "wrong number of arguments: 2 expected, got 1" }, L.GetFunction("bad").Call());
+                function range(dt) return ADLocalLog.Instance:GetTimeInterval('20200101', dt, 0, 0) end");
+            Assert.Equal(new object[] { 9.0, true, true, "wrong number of arguments: 2 expected, got 1" }, L.GetFunction("run").Call(root, log));
+            Assert.Equal(new object[] { true, 1000.0, 5200.0 }, L.GetFunction("range").Call(new DateTime(2020, 1, 1, 15, 5, 0)));
+            Assert.Equal(new object[] { true, 3000.0, 5200.0 }, L.GetFunction("range").Call(new DateTime(2020, 1, 1, 15, 20, 0)));
+            Assert.Equal(false, L.GetFunction("range").Call(new DateTime(2020, 1, 1, 13, 30, 0))[0]);
         }
+        Assert.True(host.Logged("not found hour=13"));
         Assert.Equal("u", ADLocalLog.logUrl);
         host.Frames(21);
         Assert.Contains("lua line", File.ReadAllText(LogDir + DateTime.Now.ToString("yyyyMMdd")));
