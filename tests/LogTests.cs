@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using LuaInterface;
-using Newtonsoft.Json;
 using Telvirex.Net;
 using UnityEngine;
 using Xunit;
@@ -10,12 +9,13 @@ public class LogTests : IDisposable
 {
     TestHost host = new TestHost();
     Loopback server = new Loopback();
-    string root;
+    string root, LogDir;
 
     public LogTests()
     {
         GameLogUtil.CloseLogFile();
         root = host.Root + "/logs/";
+        LogDir = host.Cache + "/LogicLog/";
         Directory.CreateDirectory(root);
         GameLogUtil.RootPath = root;
     }
@@ -26,11 +26,6 @@ public class LogTests : IDisposable
         FriendPokerHttpClient.getInstance().ReceiveHttpHandler = null;
         server.Dispose();
         host.Dispose();
-    }
-
-    string LogDir
-    {
-        get { return host.Cache + "/LogicLog/"; }
     }
 
     [Fact]
@@ -50,9 +45,8 @@ public class LogTests : IDisposable
         File.WriteAllText(d + "sub/y", "123");
         Assert.Equal(5, GameLogUtil.DirectorySize(d));
         GameLogUtil.FileMove(d + "x", d + "z");
-        Assert.False(GameLogUtil.FileExists(d + "x"));
         GameLogUtil.FileDelete(d + "z");
-        Assert.False(GameLogUtil.FileExists(d + "z"));
+        Assert.False(GameLogUtil.FileExists(d + "x") || GameLogUtil.FileExists(d + "z"));
         GameLogUtil.DirectoryDelete(d, true);
         GameLogUtil.DirectoryDelete(d, true);
         Assert.False(GameLogUtil.DirectoryExist(d));
