@@ -1,0 +1,11 @@
+using LuaInterface;
+
+public class LuaFramework_LuaHelperWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(LuaFramework.LuaHelper), typeof(System.Object));
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.EndClass();
+	}
+}
