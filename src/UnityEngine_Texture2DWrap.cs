@@ -1,0 +1,30 @@
+using System;
+using LuaInterface;
+
+public class UnityEngine_Texture2DWrap
+{
+    public static void Register(LuaState L)
+    {
+        L.BeginClass(typeof(UnityEngine.Texture2D), typeof(UnityEngine.Texture));
+        L.RegFunction("__eq", op_Equality);
+        L.RegFunction("__tostring", ToLua.op_ToString);
+        L.EndClass();
+    }
+
+    [MonoPInvokeCallback(typeof(LuaCSFunction))]
+    static int op_Equality(IntPtr L)
+    {
+        try
+        {
+            ToLua.CheckArgsCount(L, 2);
+            UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+            UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+            LuaDLL.lua_pushboolean(L, arg0 == arg1);
+            return 1;
+        }
+        catch (Exception e)
+        {
+            return LuaDLL.toluaL_exception(L, e);
+        }
+    }
+}
