@@ -1,5 +1,5 @@
 // Stand-in for tolua's LuaInterface (outside code, not rebuilt): moving values between C# and Lua for
-// the wraps. byte[] crosses as a Lua string, enums as integers, Vector3 as {x=,y=,z=}, dictionaries and
+// the wraps. byte[] crosses as a Lua string, enums as integers, Vector3 as {x=,y=,z=} (Vector2 as {x=,y=}), dictionaries and
 // lists as tables, other objects as userdata. Checks throw C# exceptions; the wraps turn them into
 // Lua errors.
 using System;
@@ -229,6 +229,15 @@ namespace LuaInterface
                 l.SetField(-2, "y");
                 l.PushNumber(v.z);
                 l.SetField(-2, "z");
+            }
+            else if (o is Vector2)
+            {
+                Vector2 v = (Vector2)o;
+                l.CreateTable(0, 2);
+                l.PushNumber(v.x);
+                l.SetField(-2, "x");
+                l.PushNumber(v.y);
+                l.SetField(-2, "y");
             }
             else if (o is IDictionary)
             {

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class IMO
+{
+    public static GameObject UIRoot;
+    public static GameObject guiCamera;
+}
