@@ -41,7 +41,7 @@ public class UITests : IDisposable
 
     static string C(params UIWidget[] ws)
     {
-        return string.Join("|", Array.ConvertAll(ws, w => $"{w.color.r:0.###} {w.color.g:0.###} {w.color.b:0.###} {w.color.a:0.###}"));
+        return string.Join("|", Array.ConvertAll(ws, w => FormattableString.Invariant($"{w.color.r:0.###} {w.color.g:0.###} {w.color.b:0.###} {w.color.a:0.###}")));
     }
 
     static void E(List<EventDelegate> list)
