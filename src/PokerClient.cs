@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Telvirex;
@@ -13,11 +15,13 @@ public class PokerClient : MonoBehaviour, IGameModuleManager
     private List<IGameModule> modules = new List<IGameModule>();
     private Dictionary<int, FriendPokerFSMState> states = new Dictionary<int, FriendPokerFSMState>();
     private FriendPokerFSMState currentState;
+    private const int MaxRetry = 3;
 
     void Awake()
     {
         Instance = this;
         DontDestroyOnLoad(gameObject);
+        AddState(new AppStartupState());
         AddState(new InitGameState());
     }
 
@@ -77,6 +81,43 @@ public class PokerClient : MonoBehaviour, IGameModuleManager
     {
         modules.Add(module);
         module.Initialize(this);
+    }
+
+    /// <summary>
+    /// The loading text and progress (0..1, -1 for none).
+    /// </summary>
+    public static void UpdateProgress(string text, float progress)
+    {
+        Debug.Log(progress < 0 ? "[Loading] " + text : string.Format("[Loading] {0} {1:0}%", text, progress * 100));
+    }
+
+    /// <summary>
+    /// Loads url with WWW and calls onFinish(www, arg); a failure is tried again while retryCount
+    /// is below MaxRetry, then logged and onFail called.
+    /// </summary>
+    public IEnumerator ReLoadRes(string url, Dictionary<string, object> arg, Action<WWW, Dictionary<string, object>> onFinish, Action<WWW, Dictionary<string, object>> onFail, int retryCount)
+    {
+        WWW www = new WWW(url);
+        yield return www;
+        while (www.error != null && retryCount < MaxRetry)
+        {
+            retryCount++;
+            Logger.Warning(string.Format("[PokerClient.ReLoadRes] {0} failed ({1}), retry {2}", url, www.error, retryCount));
+            www = new WWW(url);
+            yield return www;
+        }
+        if (www.error == null)
+        {
+            onFinish(www, arg);
+        }
+        else
+        {
+            Logger.Error(string.Format("[PokerClient.ReLoadRes] {0} failed: {1}", url, www.error));
+            if (onFail != null)
+            {
+                onFail(www, arg);
+            }
+        }
     }
 
     public T FindModule<T>(string name) where T : class, IGameModule

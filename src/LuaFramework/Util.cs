@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Xml.Linq;
 using UnityEngine;
 
 namespace LuaFramework
@@ -39,6 +41,47 @@ namespace LuaFramework
         public static string AppContentPath(bool isRaw = false)
         {
             return Application.streamingAssetsPath + "/";
+        }
+
+        public static string HotUpdateInfoUrl
+        {
+            get { return PokerConst.HotUpdateInfoURL; }
+        }
+
+        /// <summary>
+        /// A bundle file by its short name: BundleDirectory + name + ".assetbundle".
+        /// </summary>
+        public static string GetBundleLocalPathByName(string name)
+        {
+            return BundleDirectory + name + ".assetbundle";
+        }
+
+        /// <summary>
+        /// A file in BundleDirectory under its full name (bundle names as the config gives them).
+        /// </summary>
+        public static string GetUnityBundleLocalPath(string name)
+        {
+            return BundleDirectory + name;
+        }
+
+        /// <summary>
+        /// One entry per element that carries both attributes; empty text gives an empty map.
+        /// </summary>
+        public static Dictionary<string, string> GetMapByXml(string xml, string keyAttribute, string valueAttribute)
+        {
+            Dictionary<string, string> map = new Dictionary<string, string>();
+            if (string.IsNullOrEmpty(xml))
+            {
+                return map;
+            }
+            foreach (XElement e in XDocument.Parse(xml).Descendants())
+            {
+                if (e.Attribute(keyAttribute) != null && e.Attribute(valueAttribute) != null)
+                {
+                    map[e.Attribute(keyAttribute).Value] = e.Attribute(valueAttribute).Value;
+                }
+            }
+            return map;
         }
     }
 }

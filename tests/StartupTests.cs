@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.CompilerServices;
+using LuaFramework;
+using Newtonsoft.Json;
+using Telvirex;
+using UnityEngine;
+using Xunit;
+
+public class StartupTests
+{
+    const string Url = "http://127.0.0.1:8701/HotUpdateInfo.json";
+
+    // A player on a copy of the shipped Resources and StreamingAssets.
+    static TestHost Shipped([CallerFilePath] string me = "")
+    {
+        TestHost host = new TestHost();
+        string src = Path.Combine(Path.GetDirectoryName(me), "..", "src");
+        foreach (string file in Directory.GetFiles(src, "*", SearchOption.AllDirectories))
+        {
+            string rel = Path.GetRelativePath(src, file);
+            if (rel.StartsWith("Resources") || rel.StartsWith("StreamingAssets"))
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(host.Assets, rel)));
+                File.Copy(file, Path.Combine(host.Assets, rel));
+            }
+        }
+        return host;
+    }
+
+    static void Start()
+    {
+        new GameObject("PokerClient").AddComponent<PokerClient>();
+    }
+
+    // The hot-update info as the server stand-in serves it, from a folder that stands for it.
+    static string Serve(TestHost host, int languageVersion, [CallerFilePath] string me = "")
+    {
+        string www = Path.Combine(host.Root, "www") + "/";
+        Directory.CreateDirectory(www);
+        File.Copy(Path.Combine(Path.GetDirectoryName(me), "../example/www/CSLanguage_2.zip"), www + "CSLanguage_2.zip");
+        string json = JsonConvert.SerializeObject(new HotUpdateData { ServerURL = www, LanguageVersion = languageVersion, LanguageFilePath = "CSLanguage_2.zip" });
+        File.WriteAllText(www + "HotUpdateInfo.json", json);
+        PokerConst.HotUpdateInfoURL = www + "HotUpdateInfo.json";
+        return json;
+    }
+
+    [Fact]
+    public void DebugPathCopiesTheAppFilesOnceAndStartsMainLua()
+    {
+        using (TestHost host = Shipped())
+        {
+            AppConst.DebugMode = true;
+            Start();
+            Assert.True(host.RunUntil(() => PokerClient.Instance.FindModule<LuaModule>("LuaModule") != null, 0.1f, 50));
+            Assert.NotNull(IMO.UIRoot.transform.Find("Loading"));
+            Assert.True(File.Exists(Util.LanguageDirectory + "CSLocalizable_EN.txt"));
+            Assert.True(File.Exists(Util.DataPath + "files.txt"));
+            Assert.NotNull(PokerClient.Instance.FindModule<LuaModule>("LuaModule").CallFunction("LuaAPI.Tcp.OnStart"));
+            Assert.Equal(1700000000, PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey));
+
+            File.WriteAllText(Util.LuaDirectory + "Main.lua", "LuaAPI = {} function Main() end function Again() end");
+            UnityHost.Shutdown();
+            UnityHost.Reset(host.Assets, host.Persistent, host.Cache);
+            Start();
+            Assert.True(host.RunUntil(() => PokerClient.Instance.FindModule<LuaModule>("LuaModule") != null, 0.1f, 50));
+            Assert.NotNull(PokerClient.Instance.FindModule<LuaModule>("LuaModule").CallFunction("Again"));
+        }
+    }
+
+    [Fact]
+    public void ReleasePathUnpacksTheZipsFetchesTheInfoAndUpdatesTheLanguage()
+    {
+        using (TestHost host = Shipped())
+        {
+            string json = Serve(host, 2);
+            Start();
+            Assert.True(host.RunUntil(() => host.Logged("no state registered for CheckHotUpdate")));
+            Assert.Equal(json, PersistentDataMgr.GetString(PokerConst.HotUpdateStringKey));
+            Assert.Equal(2, PersistentDataMgr.GetInt(PokerConst.CSLanguageVersionKey));
+            Assert.Equal("Preparing the game files (language 2)", Localizable.GetGameStateStr(GameStateType.AppStartup));
+            Assert.True(File.Exists(Util.LuaDirectory + "Main.lua"));
+            Assert.True(File.Exists(Util.GetBundleLocalPathByName(PokerConst.LocalInfoBundleName)));
+            Dictionary<string, string> versions = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Util.GetUnityBundleLocalPath(PokerConst.LocalFileVersionName)));
+            Assert.Equal("1", versions["ServerInfo"]);
+            Assert.Equal(32, versions["Lua.zip"].Length);
+            Assert.Equal(1700000000, PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey));
+            Assert.Equal(1024, PersistentDataMgr.GetInt(PokerConst.SvnVersionKey));
+            PokerConst.HotUpdateInfoURL = Url;
+        }
+    }
+
+    [Fact]
+    public void SameLanguageVersionKeepsTheShippedTable()
+    {
+        using (TestHost host = Shipped())
+        {
+            Serve(host, 1);
+            Start();
+            Assert.True(host.RunUntil(() => host.Logged("no state registered for CheckHotUpdate")));
+            Assert.True(host.Logged("语言版本一致"));
+            Assert.Equal("Preparing the game files", Localizable.GetGameStateStr(GameStateType.AppStartup));
+            PokerConst.HotUpdateInfoURL = Url;
+        }
+    }
+
+    [Fact]
+    public void CorruptAppZipShowsTheZipErrorTipAndStops()
+    {
+        using (TestHost host = Shipped())
+        {
+            Serve(host, 1);
+            File.WriteAllText(host.Assets + "/StreamingAssets/zip/code/Lua.zip", "not a zip");
+            Start();
+            Assert.True(host.RunUntil(() => host.Logged("[Tips] ZipError: The game files are damaged")));
+            host.Frames(5);
+            Assert.False(host.Logged("CheckHotUpdate"));
+            TipsManager.Instance.Confirms["ZipError"]();
+            Assert.True(UnityHost.QuitRequested);
+            PokerConst.HotUpdateInfoURL = Url;
+        }
+    }
+
+    [Fact]
+    public void UnreachableServerIsRetriedThenLogged()
+    {
+        using (TestHost host = Shipped())
+        {
+            PokerConst.HotUpdateInfoURL = "http://127.0.0.1:1/HotUpdateInfo.json";
+            Start();
+            Assert.True(host.RunUntil(() => host.Logged("[PokerClient.ReLoadRes] " + PokerConst.HotUpdateInfoURL + " failed:")));
+            Assert.True(host.Logged("retry 3"));
+            host.Frames(5);
+            Assert.Null(AppData.HotUpdateData);
+            Assert.False(host.Logged("CheckHotUpdate"));
+            PokerConst.HotUpdateInfoURL = Url;
+        }
+    }
+
+    [Fact]
+    public void HotUpdateDataBuildsItsPaths()
+    {
+        HotUpdateData data = new HotUpdateData { ServerURL = "http://h/", BDicPath = "ab", SDicPath = "lua", LanguageFilePath = "L.zip", MinVersion = "1", Version = "2", MinSvnVersion = 3, SvnVersion = 4, DownLoadURL = "d" };
+        Assert.Equal("http://h/ab/Standalone/", data.GetBundlePath());
+        Assert.Equal("http://h/lua/", data.GetLuaPath());
+        Assert.Equal("http://h/L.zip", data.GetLanguagePath());
+        Assert.Equal(" MinVersion: 1 \n Version:2\n ServerURL:http://h/\n BDicPath:ab\n SDicPath:lua\n MinSvnVersion:3\n SvnVersion:4\n ApkURL:d\n ", data.ToString());
+    }
+}
