@@ -7,9 +7,12 @@ using Telvirex;
 using UnityEngine;
 using Xunit;
 
-public class StartupTests
+public class StartupTests : System.IDisposable
 {
-    const string Url = "http://127.0.0.1:8701/HotUpdateInfo.json";
+    public void Dispose()
+    {
+        PokerConst.HotUpdateInfoURL = "http://127.0.0.1:8701/HotUpdateInfo.json";
+    }
 
     // A player on a copy of the shipped Resources and StreamingAssets.
     static TestHost Shipped([CallerFilePath] string me = "")
@@ -33,15 +36,12 @@ public class StartupTests
         new GameObject("PokerClient").AddComponent<PokerClient>();
     }
 
-    // The hot-update info as the server stand-in serves it, from a folder that stands for it.
+    // The hot-update info as the server stand-in serves it (ServerURL: the folder it serves).
     static string Serve(TestHost host, int languageVersion, [CallerFilePath] string me = "")
     {
-        string www = Path.Combine(host.Root, "www") + "/";
-        Directory.CreateDirectory(www);
-        File.Copy(Path.Combine(Path.GetDirectoryName(me), "../example/www/CSLanguage_2.zip"), www + "CSLanguage_2.zip");
-        string json = JsonConvert.SerializeObject(new HotUpdateData { ServerURL = www, LanguageVersion = languageVersion, LanguageFilePath = "CSLanguage_2.zip" });
-        File.WriteAllText(www + "HotUpdateInfo.json", json);
-        PokerConst.HotUpdateInfoURL = www + "HotUpdateInfo.json";
+        string json = JsonConvert.SerializeObject(new HotUpdateData { ServerURL = Path.GetDirectoryName(me) + "/../example/www/", LanguageVersion = languageVersion, LanguageFilePath = "CSLanguage_2.zip" });
+        PokerConst.HotUpdateInfoURL = host.Root + "/HotUpdateInfo.json";
+        File.WriteAllText(PokerConst.HotUpdateInfoURL, json);
         return json;
     }
 
@@ -86,26 +86,11 @@ public class StartupTests
             Assert.Equal(32, versions["Lua.zip"].Length);
             Assert.Equal(1700000000, PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey));
             Assert.Equal(1024, PersistentDataMgr.GetInt(PokerConst.SvnVersionKey));
-            PokerConst.HotUpdateInfoURL = Url;
         }
     }
 
     [Fact]
-    public void SameLanguageVersionKeepsTheShippedTable()
-    {
-        using (TestHost host = Shipped())
-        {
-            Serve(host, 1);
-            Start();
-            Assert.True(host.RunUntil(() => host.Logged("no state registered for CheckHotUpdate")));
-            Assert.True(host.Logged("语言版本一致"));
-            Assert.Equal("Preparing the game files", Localizable.GetGameStateStr(GameStateType.AppStartup));
-            PokerConst.HotUpdateInfoURL = Url;
-        }
-    }
-
-    [Fact]
-    public void CorruptAppZipShowsTheZipErrorTipAndStops()
+    public void SameLanguageVersionSkipsTheDownloadAndACorruptAppZipShowsTheZipErrorTipAndStops()
     {
         using (TestHost host = Shipped())
         {
@@ -114,10 +99,11 @@ public class StartupTests
             Start();
             Assert.True(host.RunUntil(() => host.Logged("[Tips] ZipError: The game files are damaged")));
             host.Frames(5);
+            Assert.True(host.Logged("语言版本一致"));
+            Assert.Equal("Preparing the game files", Localizable.GetGameStateStr(GameStateType.AppStartup));
             Assert.False(host.Logged("CheckHotUpdate"));
             TipsManager.Instance.Confirms["ZipError"]();
             Assert.True(UnityHost.QuitRequested);
-            PokerConst.HotUpdateInfoURL = Url;
         }
     }
 
@@ -133,7 +119,6 @@ public class StartupTests
             host.Frames(5);
             Assert.Null(AppData.HotUpdateData);
             Assert.False(host.Logged("CheckHotUpdate"));
-            PokerConst.HotUpdateInfoURL = Url;
         }
     }
 
