@@ -166,7 +166,7 @@ public class UITests : IDisposable
     [Fact]
     public void LookupByPathAndPanelsIncludingInactive()
     {
-        GameObject uiRoot = new GameObject("UI Root"), root = new GameObject("root"), a = new GameObject("A"),
+        GameObject uiRoot = IMO.UIRoot, root = new GameObject("root"), a = new GameObject("A"),
             b = new GameObject("B"), leaf = new GameObject("L");
         root.transform.SetParent(uiRoot.transform);
         a.transform.SetParent(root.transform);
@@ -192,13 +192,11 @@ public class UITests : IDisposable
         Assert.Equal(10, bp.depth);
         Assert.Equal(0, UITools.ChangePanelDepth(root, -100));
 
-        IMO.UIRoot = uiRoot;
         Assert.Equal("root/A/B", UITools.GetGameObjectPath(b));
-        IMO.UIRoot = null;
-        IMO.guiCamera = a;
-        Assert.Equal("B", UITools.GetGameObjectPath(b));
-        IMO.guiCamera = null;
-        Assert.Equal("UI Root/root/L", UITools.GetGameObjectPath(leaf));
+        a.transform.SetParent(IMO.guiCamera.transform);
+        Assert.Equal("A/B", UITools.GetGameObjectPath(b));
+        root.transform.SetParent(null);
+        Assert.Equal("root/L", UITools.GetGameObjectPath(leaf));
     }
 
     [Fact]
