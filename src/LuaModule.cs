@@ -21,6 +21,7 @@ public class LuaModule : IGameModule
     {
         lua = new LuaState();
         lua.Start();
+        LuaBinder.Bind(lua);
         lua.AddSearchPath(Util.LuaDirectory);
         string mainFile = Util.LuaDirectory + "Main.lua";
         if (File.Exists(mainFile))

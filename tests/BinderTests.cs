@@ -1,5 +1,7 @@
 using System;
+using FriendPokerDelegates;
 using LuaInterface;
+using Telvirex.Net;
 using UnityEngine;
 using Xunit;
 
@@ -10,22 +12,7 @@ public class BinderTests : IDisposable
 
     public BinderTests()
     {
-        lua.BeginModule(null);
-        UIWidgetWrap.Register(lua);
-        NGUIToolsWrap.Register(lua);
-        lua.BeginModule("UnityEngine");
-        UnityEngine_GameObjectWrap.Register(lua);
-        lua.BeginModule("UI");
-        UnityEngine_UI_TextWrap.Register(lua);
-        lua.EndModule();
-        lua.EndModule();
-        lua.BeginModule("UIWidget");
-        UIWidget_PivotWrap.Register(lua);
-        lua.EndModule();
-        lua.BeginModule("System");
-        System_DateTimeWrap.Register(lua);
-        lua.EndModule();
-        lua.EndModule();
+        LuaBinder.Bind(lua);
     }
 
     public void Dispose()
@@ -35,34 +22,41 @@ public class BinderTests : IDisposable
     }
 
     [Fact]
-    public void EngineWraps_GiveClassTablesAtTheirPathsAndEnumValues()
+    public void Bind_PlacesEachClassTableAtItsPathAndLoadsPreloadedTypesOnFirstUse()
     {
-        UnityEngine.UI.Text text = new GameObject("label").AddComponent<UnityEngine.UI.Text>();
-        lua.DoString("function kinds(t, d) return getmetatable(t) == UnityEngine.UI.Text, tostring(d), type(NGUITools), UIWidget.Pivot.TopLeft, UIWidget.Pivot.Center end");
-
-        object[] r = lua.GetFunction("kinds").Call(text, new DateTime(2020, 5, 17));
-        Assert.Equal(new object[] { true, new DateTime(2020, 5, 17).ToString(), "table", 1.0, 0.0 }, r);
-        Assert.NotNull(lua.GetFunction("UnityEngine.GameObject.__tostring"));
-        Assert.NotNull(lua.GetFunction("UIWidget.__eq"));
+        Assert.True(host.Logged("Register lua type cost time"));
+        object[] r = lua.DoString(@"
+            local t = { UITools, PokerConst, UnityEngine.GameObject, UnityEngine.UI.Text, Telvirex.Net.TcpClient,
+                System.Globalization.DateTimeFormatInfo, UIWidget.Pivot }
+            local kinds = {}
+            for i = 1, 7 do kinds[i] = type(t[i]) end
+            local before = rawget(UnityEngine, 'Rigidbody')
+            return table.concat(kinds, ' '), UIWidget.Pivot.Center, type(UnityEngine.Camera.CameraCallback),
+                before, type(UnityEngine.Rigidbody)");
+        Assert.Equal("table table table table table table table", r[0]);
+        Assert.Equal(0.0, r[1]);
+        Assert.Equal("function", r[2]);
+        Assert.Null(r[3]);
+        Assert.Equal("table", r[4]);
+        lua.DoString("function isBody(x) return getmetatable(x) == UnityEngine.Rigidbody end");
+        Assert.Equal(true, lua.GetFunction("isBody").Call(new GameObject("body").AddComponent<Rigidbody>())[0]);
     }
 
     [Fact]
-    public void UnityObjectWrap_EqCountsADestroyedObjectAsNil()
+    public void DelegateConstructors_MakeDelegatesThatCSharpCalls()
     {
-        GameObject a = new GameObject("a");
-        GameObject b = new GameObject("b");
-        lua.DoString(@"
-            function hold(x, y) a, b = x, y end
-            function check()
-                local ok, err = pcall(UnityEngine.GameObject.__eq, a)
-                return a == b, UnityEngine.GameObject.__eq(a, nil), tostring(a), err
-            end");
-        lua.GetFunction("hold").Call(a, b);
-        LuaFunction check = lua.GetFunction("check");
-
-        Assert.Equal(new object[] { false, false, "a (UnityEngine.GameObject)" }, check.Call()[0..3]);
-        UnityEngine.Object.DestroyImmediate(a);
-        UnityEngine.Object.DestroyImmediate(b);
-        Assert.Equal(new object[] { true, true, "null", "wrong number of arguments: 2 expected, got 1" }, check.Call());
+        object[] r = lua.DoString(@"
+            got = {}
+            local me = { name = 'me' }
+            local ok, err = pcall(FriendPokerDelegates.MultiArgsDelegate, function() end, 5)
+            return System.Action_string(function(s) got[#got + 1] = s end),
+                FriendPokerDelegates.MultiArgsDelegate(function(self, evt, x) got[#got + 1] = self.name .. evt .. x end, me),
+                Telvirex.Net.TcpInputDelegate(function(p) got[#got + 1] = p.CommandID end), ok, err");
+        ((Action<string>)r[0])("str");
+        ((MultiArgsDelegate)r[1])("Evt", 7);
+        ((TcpInputDelegate)r[2])(new InputPacket(new Packet(42, new byte[] { 1 }).ToBytes(), 1));
+        Assert.Equal(new object[] { "str", "meEvt7", 42.0 }, lua.DoString("return got[1], got[2], got[3]"));
+        Assert.Equal(false, r[3]);
+        Assert.Contains("table expected", (string)r[4]);
     }
 }

@@ -7,7 +7,6 @@ using Socket = System.Net.Sockets.Socket;
 using SocketFlags = System.Net.Sockets.SocketFlags;
 using SocketShutdown = System.Net.Sockets.SocketShutdown;
 using TcpListener = System.Net.Sockets.TcpListener;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using LuaInterface;
@@ -234,7 +233,6 @@ public class NetTests : IDisposable
             function LuaAPI.Get() return s, body end");
         pc.ChangeState((int)GameStateType.InitGame);
         LuaModule lua = pc.FindModule<LuaModule>("LuaModule");
-        Net((LuaState)typeof(LuaModule).GetField("lua", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lua));
         Func<string, bool> has = part => host.RunUntil(() => ((string)lua.CallFunction("LuaAPI.Get")[0]).Contains(part));
 
         Assert.True(client.connectWithIP("127.0.0.1", server.TcpPort));

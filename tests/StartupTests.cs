@@ -69,6 +69,32 @@ public class StartupTests : System.IDisposable
     }
 
     [Fact]
+    public void DebugStartRunsAMainLuaThatUsesBoundTypesAndGetsTheEcho()
+    {
+        using (TestHost host = Shipped())
+        using (Loopback server = new Loopback())
+        {
+            File.WriteAllText(host.Assets + "/StreamingAssets/lua/Main.lua", @"
+                LuaAPI = { Tcp = {}, Http = {} }
+                function Main()
+                    Logger.Infor('main sees ' .. PokerConst.DeviceTimeStampKey)
+                    Telvirex.Net.TcpClient.getInstance():connectWithIP('127.0.0.1', " + server.TcpPort + @")
+                    Telvirex.Net.TcpClient.sendPbf(5, 'hi')
+                end
+                function LuaAPI.Tcp.OnStart() end
+                function LuaAPI.Tcp.OnSocket(p) got, body = p.CommandID, p.Body end
+                function LuaAPI.Got() return got, body end");
+            AppConst.DebugMode = true;
+            Start();
+            Assert.True(host.RunUntil(() => PokerClient.Instance.FindModule<LuaModule>("LuaModule") != null
+                && PokerClient.Instance.FindModule<LuaModule>("LuaModule").CallFunction("LuaAPI.Got")[0] != null));
+            Assert.Equal(new object[] { 5.0, System.Text.Encoding.UTF8.GetBytes("hi") }, PokerClient.Instance.FindModule<LuaModule>("LuaModule").CallFunction("LuaAPI.Got"));
+            Assert.True(host.Logged("main sees " + PokerConst.DeviceTimeStampKey));
+            Telvirex.Net.TcpClient.getInstance().disConnect();
+        }
+    }
+
+    [Fact]
     public void ReleasePathUnpacksTheZipsFetchesTheInfoAndUpdatesTheLanguage()
     {
         using (TestHost host = Shipped())
