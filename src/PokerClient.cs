@@ -22,6 +22,7 @@ public class PokerClient : MonoBehaviour, IGameModuleManager
         Instance = this;
         DontDestroyOnLoad(gameObject);
         AddState(new AppStartupState());
+        AddState(new CheckHotUpdateState());
         AddState(new InitGameState());
         gameObject.AddComponent<ADLocalLog>();
     }

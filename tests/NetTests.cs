@@ -22,6 +22,7 @@ public sealed class Loopback : IDisposable
     public readonly List<string> Posts = new List<string>();
     public readonly List<Socket> Clients = new List<Socket>();
     public readonly int TcpPort, HttpPort = FreePort();
+    public string Www; // when set, GETs are served from this folder (404 when missing)
     TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
     HttpListener http = new HttpListener();
 
@@ -86,6 +87,12 @@ public sealed class Loopback : IDisposable
                 c.Response.StatusCode = 404;
             }
             byte[] b = Encoding.UTF8.GetBytes(body);
+            if (Www != null && c.Request.HttpMethod == "GET")
+            {
+                string file = Path.Combine(Www, path);
+                b = File.Exists(file) ? File.ReadAllBytes(file) : b;
+                c.Response.StatusCode = File.Exists(file) ? 200 : 404;
+            }
             c.Response.OutputStream.Write(b, 0, b.Length);
             c.Response.Close();
         }

@@ -61,8 +61,8 @@ public class StartTests
             PokerClient client = new GameObject("client").AddComponent<PokerClient>();
             client.AddState(new RecordingState(GameStateType.AppStartup, calls));
             host.Frames(1);
-            client.ChangeState((int)GameStateType.CheckHotUpdate);
-            Assert.True(host.Logged("CheckHotUpdate"));
+            client.ChangeState(99);
+            Assert.True(host.Logged("no state registered for 99"));
             Assert.Equal(new[] { "enter AppStartup from -" }, calls);
         }
     }

@@ -36,10 +36,16 @@ public class StartupTests : System.IDisposable
         new GameObject("PokerClient").AddComponent<PokerClient>();
     }
 
-    // The hot-update info as the server stand-in serves it (ServerURL: the folder it serves).
-    static string Serve(TestHost host, int languageVersion, [CallerFilePath] string me = "")
+    // The folder the server stand-in serves.
+    static string ExampleWww([CallerFilePath] string me = "")
     {
-        string json = JsonConvert.SerializeObject(new HotUpdateData { ServerURL = Path.GetDirectoryName(me) + "/../example/www/", LanguageVersion = languageVersion, LanguageFilePath = "CSLanguage_2.zip" });
+        return Path.GetDirectoryName(me) + "/../example/www/";
+    }
+
+    // The hot-update info as the server stand-in serves it (ServerURL: the folder it serves).
+    static string Serve(TestHost host, int languageVersion)
+    {
+        string json = JsonConvert.SerializeObject(new HotUpdateData { ServerURL = ExampleWww(), LanguageVersion = languageVersion, LanguageFilePath = "CSLanguage_2.zip" });
         PokerConst.HotUpdateInfoURL = host.Root + "/HotUpdateInfo.json";
         File.WriteAllText(PokerConst.HotUpdateInfoURL, json);
         return json;
@@ -60,8 +66,7 @@ public class StartupTests : System.IDisposable
             Assert.Equal(1700000000, PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey));
 
             File.WriteAllText(Util.LuaDirectory + "Main.lua", "LuaAPI = {} function Main() end function Again() end");
-            UnityHost.Shutdown();
-            UnityHost.Reset(host.Assets, host.Persistent, host.Cache);
+            host.Restart();
             Start();
             Assert.True(host.RunUntil(() => PokerClient.Instance.FindModule<LuaModule>("LuaModule") != null, 0.1f, 50));
             Assert.NotNull(PokerClient.Instance.FindModule<LuaModule>("LuaModule").CallFunction("Again"));
@@ -101,7 +106,7 @@ public class StartupTests : System.IDisposable
         {
             string json = Serve(host, 2);
             Start();
-            Assert.True(host.RunUntil(() => host.Logged("no state registered for CheckHotUpdate")));
+            Assert.True(host.RunUntil(() => host.Logged("[CheckHotUpdate] svn 1024 is current")));
             Assert.Equal(json, PersistentDataMgr.GetString(PokerConst.HotUpdateStringKey));
             Assert.Equal(2, PersistentDataMgr.GetInt(PokerConst.CSLanguageVersionKey));
             Assert.Equal("Preparing the game files (language 2)", Localizable.GetGameStateStr(GameStateType.AppStartup));
@@ -112,6 +117,44 @@ public class StartupTests : System.IDisposable
             Assert.Equal(32, versions["Lua.zip"].Length);
             Assert.Equal(1700000000, PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey));
             Assert.Equal(1024, PersistentDataMgr.GetInt(PokerConst.SvnVersionKey));
+        }
+    }
+
+    [Fact]
+    public void CheckHotUpdateFetchesWhatTheServersSvnChangedOnceAndAMissingZipRecordsNothing()
+    {
+        using (TestHost host = Shipped())
+        using (Loopback server = new Loopback())
+        {
+            server.Www = host.Root + "/www/";
+            foreach (string file in Directory.GetFiles(ExampleWww(), "*", SearchOption.AllDirectories))
+            {
+                string rel = Path.GetRelativePath(ExampleWww(), file);
+                Directory.CreateDirectory(Path.GetDirectoryName(server.Www + rel));
+                File.WriteAllBytes(server.Www + rel, File.ReadAllBytes(file));
+            }
+            File.WriteAllText(server.Www + "HotUpdateInfo.json", File.ReadAllText(server.Www + "HotUpdateInfo.json").Replace("http://127.0.0.1:8701/", server.Url("")));
+            File.Move(server.Www + "lua/Lua.zip", host.Root + "/Lua.zip");
+            PokerConst.HotUpdateInfoURL = server.Url("HotUpdateInfo.json");
+            Start();
+            Assert.True(host.RunUntil(() => host.Logged("[CheckHotUpdate] update stopped: " + server.Url("lua/Lua.zip"))));
+            Assert.Equal(1024, PersistentDataMgr.GetInt(PokerConst.SvnVersionKey));
+            Assert.DoesNotContain("Lobby", File.ReadAllText(Util.GetUnityBundleLocalPath(PokerConst.LocalFileVersionName)));
+            Assert.Null(PokerClient.Instance.FindModule<LuaModule>("LuaModule"));
+
+            File.Move(host.Root + "/Lua.zip", server.Www + "lua/Lua.zip");
+            for (int start = 0; start < 2; start++)
+            {
+                host.Restart();
+                Start();
+                Assert.True(host.RunUntil(() => PokerClient.Instance.FindModule<LuaModule>("LuaModule") != null));
+                Assert.Equal(start == 0, host.Logged("[CheckHotUpdate] fetch " + server.Url("ab/Standalone/Lobby.assetbundle")));
+                Assert.Equal(1025, PersistentDataMgr.GetInt(PokerConst.SvnVersionKey));
+                Dictionary<string, string> versions = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Util.GetUnityBundleLocalPath(PokerConst.LocalFileVersionName)));
+                Assert.Equal("2", versions["Lobby"]);
+                Assert.Equal(JsonConvert.DeserializeObject<List<FileVersionStruct>>(File.ReadAllText(server.Www + "lua/Lua_MD5"))[0].md5, versions["Lua.zip"]);
+                Assert.Contains("hot update, svn 1025", File.ReadAllText(Util.LuaDirectory + "Main.lua"));
+            }
         }
     }
 

@@ -22,13 +22,24 @@ public sealed class TestHost : IDisposable
         Directory.CreateDirectory(Persistent);
         Directory.CreateDirectory(Cache);
         UnityHost.Reset(Assets, Persistent, Cache);
-        Application.logMessageReceived += (condition, stack, type) =>
+        Application.logMessageReceived += Capture;
+    }
+
+    void Capture(string condition, string stack, LogType type)
+    {
+        lock (Logs)
         {
-            lock (Logs)
-            {
-                Logs.Add(type + ": " + condition);
-            }
-        };
+            Logs.Add(type + ": " + condition);
+        }
+    }
+
+    /// <summary>Stops the player and starts a fresh one on the same folders, its log captured anew.</summary>
+    public void Restart()
+    {
+        UnityHost.Shutdown();
+        UnityHost.Reset(Assets, Persistent, Cache);
+        Logs.Clear();
+        Application.logMessageReceived += Capture;
     }
 
     public void Frames(int count, float deltaTime = 0.1f)
