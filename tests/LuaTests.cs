@@ -99,6 +99,16 @@ public class LuaTests : IDisposable
     }
 
     [Fact]
+    public void DateTimeFormatInfoWrap_ArraysAnswerLengthAndZeroBasedItems()
+    {
+        object[] r = lua.DoString(@"
+            local names = System.Globalization.DateTimeFormatInfo.InvariantInfo.AbbreviatedDayNames
+            return names.Length, names[0], names[6], pcall(function() return names[7] end)");
+
+        Assert.Equal(new object[] { 7.0, "Sun", "Sat", false }, r[0..4]);
+    }
+
+    [Fact]
     public void DateTimeFormatInfoWrap_BadCallsGiveLuaErrors()
     {
         object[] r = lua.DoString(@"

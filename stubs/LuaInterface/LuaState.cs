@@ -60,8 +60,8 @@ local function missing(c, k, s)
 end
 local function index(o, k)
     local c = getmetatable(o)
-    local v, g = find(c, k)
-    if g then return g(o) end
+    local v, g = find(c, math.type(k) == 'integer' and '[]' or k)
+    if g then return g(o, k) end
     if v == nil then missing(c, k) end
     return v
 end
@@ -136,6 +136,13 @@ return H";
             lua.PushNil();
             BeginClass(typeof(object), null, "System.Object");
             RegFunction("__tostring", ToLua.op_ToString);
+            EndClass();
+            // Arrays answer Length and 0-based items (an integer key reads the '[]' getter), as
+            // tolua's System.Array does.
+            BeginClass(typeof(Array), typeof(object), "System.Array");
+            RegFunction("__tostring", ToLua.op_ToString);
+            RegVar("Length", L => { ToLua.Push(L, ((Array)ToLua.ToObject(L, 1)).Length); return 1; }, null);
+            RegVar("[]", L => { ToLua.Push(L, ((Array)ToLua.ToObject(L, 1)).GetValue(LuaDLL.Get(L).ToInteger(2))); return 1; }, null);
             EndClass();
             lua.Pop(1);
         }
