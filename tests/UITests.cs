@@ -239,6 +239,26 @@ public class UITests : IDisposable
     }
 
     [Fact]
+    public void ClonedBoundControlsSendOnlyTheirOwnIds()
+    {
+        LuaModule lua = StartLua();
+        GameObject src = new GameObject("btn");
+        UIToggle toggle = src.AddComponent<UIToggle>();
+        string freed = UITools.AddEvtArg(src, "k", "onPress"), a = UITools.AddEvtArg(src, "k", "onClick"), t = UITools.AddEvtArg(src, "k", "toggleOnChange");
+        UITools.DelEvtArg(freed);
+        GameObject copy = UITools.CloneGameObject(src, null, "copy");
+        string b = UITools.AddEvtArg(copy, "k", "onClick"), u = UITools.AddEvtArg(copy, "k", "toggleOnChange");
+
+        UIEventListener.Get(copy).onClick(copy);
+        UIEventListener.Get(src).onClick(src);
+        E(toggle.onChange);
+        Assert.Equal($"{b} copy;{a} btn;{t}", Take(lua));
+        Assert.Equal(5, new HashSet<string> { freed, a, t, b, u }.Count);
+        E(copy.GetComponent<UIToggle>().onChange);
+        Assert.Equal(copy.GetComponents<UIEventHandle>()[2].EvtID + ";" + u, Take(lua));
+    }
+
+    [Fact]
     public void WidgetValuesAndColourRules()
     {
         GameObject root = new GameObject("root"), child = new GameObject("child");

@@ -14,6 +14,18 @@ public class EventDelegate
         mCallback = call;
     }
 
+    // The entry a copied tree gets: the same method, called on the copy of its target when the
+    // target was copied with the tree (map: original to copy).
+    internal EventDelegate CopyFor(Dictionary<Object, Object> map)
+    {
+        Object target;
+        if (mCallback != null && mCallback.Target is Object && map.TryGetValue((Object)mCallback.Target, out target))
+        {
+            return new EventDelegate((Callback)System.Delegate.CreateDelegate(typeof(Callback), target, mCallback.Method));
+        }
+        return new EventDelegate(mCallback);
+    }
+
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
     {
         EventDelegate del = new EventDelegate(callback);

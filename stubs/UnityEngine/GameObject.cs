@@ -314,6 +314,26 @@ namespace UnityEngine
             DestroyComponent();
         }
 
+        // A new instance (its field initialisers run) with the fields below Component copied as the
+        // engine copies them: delegates and readonly fields keep the new instance's values and each
+        // list is a new list. Object.Instantiate then remaps what points into the copied tree.
+        internal override Object CloneSelf()
+        {
+            Component clone = (Component)Activator.CreateInstance(GetType(), true);
+            for (Type t = GetType(); t != typeof(Component); t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object v = f.GetValue(this);
+                    if (!f.IsInitOnly && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    {
+                        f.SetValue(clone, v is IList && v.GetType().IsGenericType ? Activator.CreateInstance(v.GetType(), v) : v);
+                    }
+                }
+            }
+            return clone;
+        }
+
         internal virtual void DestroyComponent()
         {
             go.components.Remove(this);

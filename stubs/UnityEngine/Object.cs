@@ -176,6 +176,11 @@ namespace UnityEngine
                     {
                         f.SetValue(obj, mapped);
                     }
+                    List<EventDelegate> dels = f.GetValue(obj) as List<EventDelegate>;
+                    for (int i = 0; dels != null && i < dels.Count; i++)
+                    {
+                        dels[i] = dels[i].CopyFor(map);
+                    }
                 }
             }
         }
