@@ -11,6 +11,8 @@ using System.Threading.Tasks;
 
 public static class Program
 {
+    static int posts;
+
     public static void Main(string[] args)
     {
         int tcpPort = 9000, httpPort = 9001;
@@ -60,7 +62,14 @@ public static class Program
                 {
                     return;
                 }
-                stream.Write(packet, 0, length);
+                try
+                {
+                    stream.Write(packet, 0, length);
+                }
+                catch (IOException)
+                {
+                    return;
+                }
             }
         }
     }
@@ -98,7 +107,7 @@ public static class Program
             byte[] body;
             if (context.Request.HttpMethod == "POST")
             {
-                string file = Path.Combine(uploads, DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + name.Replace('/', '_'));
+                string file = Path.Combine(uploads, DateTime.Now.ToString("yyyyMMddHHmmssfff") + "_" + Interlocked.Increment(ref posts) + "_" + name.Replace('/', '_'));
                 using (FileStream fs = File.Create(file))
                 {
                     context.Request.InputStream.CopyTo(fs);
