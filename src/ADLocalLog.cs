@@ -212,7 +212,7 @@ public class ADLocalLog : MonoBehaviour
         }
 
         int temphour = dt.Hour;
-        if (temphour >= 50)
+        if (dt.Minute >= 50)
             temphour++;
 
         short tempNextHour = -1;

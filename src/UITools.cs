@@ -883,14 +883,16 @@ public class UITools {
     public static string GetGameObjectPath(GameObject obj, bool includeUIRoot = false)
     {
         // Builds a '/'-joined path from the object up to, but not including, the first ancestor
-        // that is IMO.UIRoot or IMO.guiCamera, or else up to the scene root. includeUIRoot is not
-        // used.
+        // that is IMO.UIRoot or IMO.guiCamera, or else up to the scene root. With includeUIRoot that
+        // ancestor is named first.
         string str_path = obj.name;
         while (obj.transform.parent != null)
         {
             obj = obj.transform.parent.gameObject;
             if (obj == IMO.UIRoot || obj == IMO.guiCamera)
             {
+                if (includeUIRoot)
+                    str_path = obj.name + "/" + str_path;
             	break;
             }
             str_path = obj.name + "/" + str_path;

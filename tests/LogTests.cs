@@ -117,6 +117,17 @@ public class LogTests : IDisposable
     }
 
     [Fact]
+    public void ADLocalLog_GetTimeIntervalFromMinute50TakesInTheNextHour()
+    {
+        Directory.CreateDirectory(LogDir);
+        File.WriteAllText(LogDir + "AllLogFileRecord", "{\"20200101\":{\"15\":3000,\"16\":5200,\"17\":6000}}");
+        int start = -1, end = -1;
+        ADLocalLog log = new GameObject("log").AddComponent<ADLocalLog>();
+        Assert.True(log.GetTimeInterval("20200101", new DateTime(2020, 1, 1, 15, 50, 0), ref start, ref end));
+        Assert.Equal(new[] { 3000, 6000 }, new[] { start, end });
+    }
+
+    [Fact]
     public void Wraps_LuaWritesLogs_GetTimeIntervalGivesItsExamplesRanges()
     {
         Directory.CreateDirectory(LogDir);

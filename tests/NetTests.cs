@@ -192,6 +192,19 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void TcpManager_SendHandlerOnConnect_ErrorHandlerOnServerClose()
+    {
+        int sends = 0;
+        TcpManager.Instance.SendTcpHanler = () => sends++;
+        TcpManager.Instance.TcpErrorHandler = msg => events.Add("manager " + msg);
+        Assert.True(TcpManager.connectWithIP("127.0.0.1", server.TcpPort));
+        Assert.Equal(1, sends);
+        Assert.True(host.RunUntil(() => server.Clients.Count == 1));
+        server.CloseClients();
+        Assert.True(host.RunUntil(() => events.Contains("manager connection closed by the server")));
+    }
+
+    [Fact]
     public void HttpClient_RefusedConnectionReachesErrorHandler()
     {
         string refused = "http://127.0.0.1:" + Loopback.FreePort() + "/x";

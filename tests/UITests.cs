@@ -200,6 +200,16 @@ public class UITests : IDisposable
     }
 
     [Fact]
+    public void GetGameObjectPathNamesTheUIRootWhenAsked()
+    {
+        GameObject a = new GameObject("A"), b = new GameObject("B");
+        a.transform.SetParent(IMO.UIRoot.transform);
+        b.transform.SetParent(a.transform);
+        Assert.Equal("A/B", UITools.GetGameObjectPath(b));
+        Assert.Equal("UI Root/A/B", UITools.GetGameObjectPath(b, true));
+    }
+
+    [Fact]
     public void ShowParentNameCloneLayerAndEnable()
     {
         GameObject parent = new GameObject("parent"), child = new GameObject("child"), sub = new GameObject("sub");

@@ -3,8 +3,8 @@ using Telvirex.Net;
 namespace Telvirex
 {
     /// <summary>
-    /// Static facade over TcpClient. The instance exists only to hold the delegates and the receive
-    /// subscription.
+    /// Static facade over TcpClient. The instance exists only to hold the delegates and their
+    /// subscriptions.
     /// </summary>
     public class TcpManager : Singleton<TcpManager>
     {
@@ -20,6 +20,8 @@ namespace Telvirex
             // Each new instance adds another subscription, and Destroy on the singleton does not
             // remove the old one.
             TcpClient.getInstance().ReceiveTcpHanler += HandleTcpCmd;
+            TcpClient.getInstance().SendTcpHanler += HandleTcpSend;
+            TcpClient.getInstance().TcpErrorHandler += HandleTcpError;
         }
 
         /// <summary>
@@ -65,6 +67,22 @@ namespace Telvirex
             if (ReceiveTcpHanler != null)
             {
                 ReceiveTcpHanler(pack);
+            }
+        }
+
+        public void HandleTcpSend()
+        {
+            if (SendTcpHanler != null)
+            {
+                SendTcpHanler();
+            }
+        }
+
+        public void HandleTcpError(string msg)
+        {
+            if (TcpErrorHandler != null)
+            {
+                TcpErrorHandler(msg);
             }
         }
     }
