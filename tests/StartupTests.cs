@@ -18,17 +18,22 @@ public class StartupTests : System.IDisposable
     static TestHost Shipped([CallerFilePath] string me = "")
     {
         TestHost host = new TestHost();
-        string src = Path.Combine(Path.GetDirectoryName(me), "..", "src");
-        foreach (string file in Directory.GetFiles(src, "*", SearchOption.AllDirectories))
+        CopyFiles(Path.Combine(Path.GetDirectoryName(me), "..", "src"), host.Assets, rel => rel.StartsWith("Resources") || rel.StartsWith("StreamingAssets"));
+        return host;
+    }
+
+    // Copies the files under from that keep takes (by relative path) to the same places under to.
+    static void CopyFiles(string from, string to, System.Func<string, bool> keep)
+    {
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
         {
-            string rel = Path.GetRelativePath(src, file);
-            if (rel.StartsWith("Resources") || rel.StartsWith("StreamingAssets"))
+            string rel = Path.GetRelativePath(from, file);
+            if (keep(rel))
             {
-                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(host.Assets, rel)));
-                File.Copy(file, Path.Combine(host.Assets, rel));
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(to, rel)));
+                File.Copy(file, Path.Combine(to, rel));
             }
         }
-        return host;
     }
 
     static void Start()
@@ -127,12 +132,7 @@ public class StartupTests : System.IDisposable
         using (Loopback server = new Loopback())
         {
             server.Www = host.Root + "/www/";
-            foreach (string file in Directory.GetFiles(ExampleWww(), "*", SearchOption.AllDirectories))
-            {
-                string rel = Path.GetRelativePath(ExampleWww(), file);
-                Directory.CreateDirectory(Path.GetDirectoryName(server.Www + rel));
-                File.WriteAllBytes(server.Www + rel, File.ReadAllBytes(file));
-            }
+            CopyFiles(ExampleWww(), server.Www, rel => true);
             File.WriteAllText(server.Www + "HotUpdateInfo.json", File.ReadAllText(server.Www + "HotUpdateInfo.json").Replace("http://127.0.0.1:8701/", server.Url("")));
             File.Move(server.Www + "lua/Lua.zip", host.Root + "/Lua.zip");
             PokerConst.HotUpdateInfoURL = server.Url("HotUpdateInfo.json");
