@@ -115,7 +115,7 @@ public class ADLocalLog : MonoBehaviour
     {
         if (File.Exists(recordFilePath))
         {
-            fileRecords = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<short, int>>>(File.ReadAllText(recordFilePath));
+            fileRecords = JsonConvert.DeserializeObject<Dictionary<string, Dictionary<short, int>>>(File.ReadAllText(recordFilePath)) ?? new Dictionary<string, Dictionary<short, int>>();
         }
         else
         {
@@ -316,6 +316,7 @@ public class ADLocalLog : MonoBehaviour
             file.Read(buffer, 0, indexlength);            
         }catch(System.Exception e){
             Logger.Error(e.ToString());
+            return false;
         }finally {
             file.Close();
         }

@@ -169,6 +169,7 @@ public class GameLogUtil
         }catch(System.Exception e)
         {
             Logger.Error(e.ToString());
+            return false;
         }finally {
             file.Close();
         }

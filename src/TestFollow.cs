@@ -33,9 +33,8 @@ public class TestFollow : MonoBehaviour
             // 此方式会影响老镜头抖动特效的生效
             if (offset != Vector3.zero)
             {
-                // The offset is in the aim's parent space. When the offset is nonzero, the aim
-                // needs a parent.
-                transform.position = aim.parent.TransformPoint(aim.localPosition + offset);
+                // The offset is in the aim's parent space; a root aim's parent space is the world.
+                transform.position = aim.parent != null ? aim.parent.TransformPoint(aim.localPosition + offset) : aim.localPosition + offset;
             }
             else
             {

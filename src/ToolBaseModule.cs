@@ -54,6 +54,8 @@ public class ToolBaseModule<T> : IGameModule
 
             if (!this.tempRegisterMap[type].Contains(id))
                 this.tempRegisterMap[type].Add(id);
+            if (this.tempDelMap.ContainsKey(type))
+                this.tempDelMap[type].Remove(id);
         }
         else
         {
@@ -83,6 +85,8 @@ public class ToolBaseModule<T> : IGameModule
 
             if (!this.tempDelMap[type].Contains(id))
                 this.tempDelMap[type].Add(id);
+            if (this.tempRegisterMap.ContainsKey(type))
+                this.tempRegisterMap[type].Remove(id);
         }
         else
         {
@@ -102,6 +106,8 @@ public class ToolBaseModule<T> : IGameModule
         // list for the type.
         if (callBackFunc != null && registerTypeMap.ContainsKey(type))
         { 
+            // A callback that calls Execute again leaves the queued changes to the outer call.
+            bool outer = !this.isExecute;
             this.isExecute = true;
             List<string> list = registerTypeMap[type];
             // The count is read once; since changes are deferred, it stays valid for the whole
@@ -111,6 +117,8 @@ public class ToolBaseModule<T> : IGameModule
                 callBackFunc(list[i], agrs);
             }
 
+            if (!outer)
+                return;
             this.isExecute = false;
 
             // The flag is already false, so these calls change the live map instead of queueing
@@ -122,8 +130,8 @@ public class ToolBaseModule<T> : IGameModule
                     this.RemoveOperationType(item.Key, item2);
                 }
             }
-            // Removals are applied before additions, so an id removed and re-added during one
-            // delivery ends up registered.
+            // An add or remove queued during one delivery cancels the other's queued entry for the
+            // same id, so the last one made holds.
             tempDelMap.Clear();
 
             foreach (var item in this.tempRegisterMap)

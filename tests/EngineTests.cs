@@ -174,6 +174,10 @@ public class EngineTests : IDisposable
         follow.offset = new Vector3(0f, 0f, 1f);
         UnityHost.Frame(0.1f);
         Near(new Vector3(12f, 6f, 0f), follow.transform.position);
+
+        follow.aim = holder.transform;
+        UnityHost.Frame(0.1f);
+        Near(new Vector3(10f, 0f, 1f), follow.transform.position);
     }
 
     [Fact]

@@ -106,6 +106,17 @@ public class LogTests : IDisposable
     }
 
     [Fact]
+    public void ADLocalLog_EmptyIndexStartsANewOne()
+    {
+        Directory.CreateDirectory(LogDir);
+        File.WriteAllText(LogDir + "AllLogFileRecord", "");
+        new GameObject("log").AddComponent<ADLocalLog>();
+        ADLocalLog.AddLog("kept");
+        host.Frames(21);
+        Assert.EndsWith("\nkept\n", File.ReadAllText(LogDir + DateTime.Now.ToString("yyyyMMdd")));
+    }
+
+    [Fact]
     public void ADLocalLog_UnwritableFolderTurnsLoggingOff()
     {
         Directory.CreateDirectory(LogDir + "AllLogFileRecord_t");

@@ -95,6 +95,7 @@ public class ResourceTests : System.IDisposable
             Assert.Equal("from common", ResourceManager.LoadAsync("common/Shared", "").ToString());
             Assert.Null(ResourceManager.LoadAsync("ui/Ghost", ""));
             Assert.True(host.Logged("LoadAsync error: no found =ui/Ghost"));
+            Assert.Null(new PanelManager().CreatePanel("ui/Ghost", "ghost", true));
             Assert.Equal("from ui", ResourceManager.LoadTextAssetBundle(Util.GetUnityBundleLocalPath("ui.ab"), "Shared"));
             Assert.Equal("", ResourceManager.LoadTextAssetBundle(Util.GetUnityBundleLocalPath("ui.ab"), "Nope"));
 

@@ -349,11 +349,14 @@ namespace Telvirex
                     if (www.error != null)
                     {
                         Logger.Warning(string.Format("ReleaseAppZipFile file={0} error={1}", zipPath, www.error));
+                        www.Dispose();
+                        continue;
                     }
                     else
                     {
                         zipContent = www.bytes;
                     }
+                    www.Dispose();
                 }
                 else
                 {
@@ -523,7 +526,11 @@ namespace Telvirex
             {
                 Directory.Delete(Util.LanguageDirectory, true);
             }
-            ZipUtils.DecompressFileGZipBytes(callBackWWW.bytes, Util.LanguageDirectory);
+            if (!ZipUtils.DecompressFileGZipBytes(callBackWWW.bytes, Util.LanguageDirectory))
+            {
+                ZipErrorHandle();
+                return;
+            }
             PersistentDataMgr.SetInt(PokerConst.CSLanguageVersionKey, AppData.HotUpdateData.LanguageVersion);//保存语言版本
 
             PokerClient.UpdateProgress(Localizable.GetGameStateStr(GameStateType.AppStartup), -1f);

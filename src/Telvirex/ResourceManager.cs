@@ -164,6 +164,10 @@ namespace Telvirex
             // LoadAsync already instantiates GameObjects, so this is a new scene object and not
             // the cached template.
             GameObject prefab = LoadAndInstanceInBundle(path);
+            if (prefab == null)
+            {
+                return null;
+            }
             if (!string.IsNullOrEmpty(name))
             {
                 prefab.name = name;
