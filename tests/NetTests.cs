@@ -90,8 +90,9 @@ public sealed class Loopback : IDisposable
             if (Www != null && c.Request.HttpMethod == "GET")
             {
                 string file = Path.Combine(Www, path);
-                b = File.Exists(file) ? File.ReadAllBytes(file) : b;
-                c.Response.StatusCode = File.Exists(file) ? 200 : 404;
+                bool found = File.Exists(file);
+                b = found ? File.ReadAllBytes(file) : b;
+                c.Response.StatusCode = found ? 200 : 404;
             }
             c.Response.OutputStream.Write(b, 0, b.Length);
             c.Response.Close();
