@@ -21,11 +21,11 @@ public class TestFollowWrap
 		try
 		{
 			ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object object1 = (UnityEngine.Object)ToLua.ToObject(L, 1);
-			UnityEngine.Object object2 = (UnityEngine.Object)ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)ToLua.ToObject(L, 2);
 			// Uses Unity's overloaded ==, so a destroyed component compares equal to nil, not only
 			// a missing reference.
-			bool b = object1 == object2;
+			bool b = arg0 == arg1;
 			LuaDLL.lua_pushboolean(L, b);
 			result = 1;
 		}
@@ -44,8 +44,8 @@ public class TestFollowWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TestFollow aqueous_object = (TestFollow)obj;
-			UnityEngine.Transform aim = aqueous_object.aim;
+			TestFollow testFollow = (TestFollow)obj;
+			UnityEngine.Transform aim = testFollow.aim;
 			// The cast selects the Unity-object overload of Push for the Transform.
 			ToLua.Push(L, (UnityEngine.Object)aim);
 			// The return value is how many results were pushed on the Lua stack: getters push one,
@@ -69,8 +69,8 @@ public class TestFollowWrap
 		try
 		{
 			obj = ToLua.ToObject(L, 1);
-			TestFollow aqueous_object = (TestFollow)obj;
-			UnityEngine.Vector3 vector = aqueous_object.offset;
+			TestFollow testFollow = (TestFollow)obj;
+			UnityEngine.Vector3 vector = testFollow.offset;
 			ToLua.Push(L, vector);
 			result = 1;
 		}

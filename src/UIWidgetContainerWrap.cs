@@ -16,10 +16,10 @@ public class UIWidgetContainerWrap
 		try
 		{
 			LuaInterface.ToLua.CheckArgsCount(L, 2);
-			UnityEngine.Object object2 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
-			UnityEngine.Object object3 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
+			UnityEngine.Object arg0 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 1);
+			UnityEngine.Object arg1 = (UnityEngine.Object)LuaInterface.ToLua.ToObject(L, 2);
 			// UnityEngine.Object's == is used, so a destroyed component compares equal to nil.
-			bool o = object2 == object3;
+			bool o = arg0 == arg1;
 			LuaInterface.LuaDLL.lua_pushboolean(L, o);
 			result = 1;
 		}
