@@ -74,7 +74,7 @@ public class ADLocalLog : MonoBehaviour
         }
     }
 
-    #region file struct methord
+    #region file struct methods
 
     void AddDayRecord(string day)
     {

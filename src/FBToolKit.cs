@@ -34,17 +34,17 @@ public class FBToolKit
     /// Set before Init is called and never reset here, so Init is requested at most once per
     /// process, even if it is still pending or has not succeeded.
     /// </summary>
-    static bool facebookInitint = false;
+    static bool facebookIniting = false;
 
     public static void FacebookInit()
     {
         if (!FBWrapper.Instance.IsInitialized())
         {
-            if (!facebookInitint)
+            if (!facebookIniting)
             {
                 // Raised before Init so that a repeat call while Init is pending does not start a
                 // second one.
-                facebookInitint = true;
+                facebookIniting = true;
                 FBWrapper.Instance.Init(
                     () => {
                         NativeUtils.CallBackToLua(new Dictionary<string, object>(){

@@ -7,7 +7,7 @@ public interface IGameModule
     string Name { get; }
     bool Initialize(IGameModuleManager owner);
     void OnRelease();
-    void OnUpdate(float deltaTime, float uncaleTime);
+    void OnUpdate(float deltaTime, float unscaleTime);
 }
 
 public interface IGameModuleManager

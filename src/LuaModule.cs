@@ -50,7 +50,7 @@ public class LuaModule : IGameModule
         lua = null;
     }
 
-    public void OnUpdate(float deltaTime, float uncaleTime)
+    public void OnUpdate(float deltaTime, float unscaleTime)
     {
     }
 

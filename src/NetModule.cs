@@ -30,7 +30,7 @@ public sealed class NetModule : IGameModule
         }
     }
 
-    string TcpNetworkErorr = string.Empty;
+    string TcpNetworkError = string.Empty;
 
     string HttpErrorUrl = string.Empty;
     string HttpNetError = string.Empty;
@@ -62,16 +62,16 @@ public sealed class NetModule : IGameModule
         FriendPokerHttpClient.getInstance().HttpErrorHandler -= OnHttpError;
     }
 
-    public void OnUpdate(float deltaTime, float uncaleTime)
+    public void OnUpdate(float deltaTime, float unscaleTime)
     {
         // Errors are only stored by the handlers and delivered here on the next update, so Lua is
         // always called from the update loop; a later error before then overwrites an earlier one.
-        if( TcpNetworkErorr != string.Empty)
+        if( TcpNetworkError != string.Empty)
         {
-            TcpCallMethod("OnSocket", 60002, 0, TcpNetworkErorr);
+            TcpCallMethod("OnSocket", 60002, 0, TcpNetworkError);
             // Cleared after delivery so each stored error reaches Lua once; an empty error string
             // is never delivered.
-            TcpNetworkErorr = string.Empty;
+            TcpNetworkError = string.Empty;
         }
 
         if (HttpNetError != string.Empty)
@@ -134,6 +134,6 @@ public sealed class NetModule : IGameModule
 
     public void TcpErrorHandler(string error)
     {
-        this.TcpNetworkErorr = error;
+        this.TcpNetworkError = error;
     }
 }

@@ -34,7 +34,7 @@ public class ToolBaseModule<T> : IGameModule
         
     }
      
-    public virtual void OnUpdate(float deltaTime, float uncaleTime)
+    public virtual void OnUpdate(float deltaTime, float unscaleTime)
     {
         
     } 
@@ -100,7 +100,7 @@ public class ToolBaseModule<T> : IGameModule
         }
     }
 
-    protected void Execute(MultiArgsDelegate callBackFunc, T type, params object[] agrs)
+    protected void Execute(MultiArgsDelegate callBackFunc, T type, params object[] args)
     {
         // Nothing runs, and queued changes stay pending, when there is no callback or no listener
         // list for the type.
@@ -114,7 +114,7 @@ public class ToolBaseModule<T> : IGameModule
             // loop.
             for (int i = 0, max = list.Count; i < max; i++)
             { 
-                callBackFunc(list[i], agrs);
+                callBackFunc(list[i], args);
             }
 
             if (!outer)

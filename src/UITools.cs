@@ -663,14 +663,14 @@ public class UITools {
             // GetComponentsInChildren already includes the root's own widgets, so the root's
             // widgets are set twice. The result is the same, because the value is simply assigned.
             UIWidget[] widges = root.GetComponentsInChildren<UIWidget>(true);
-            UIWidget[] wit = root.GetComponents<UIWidget>();
+            UIWidget[] rootWidgets = root.GetComponents<UIWidget>();
             for (int i = 0, max = widges.Length; i < max; i++)
             {
                 widges[i].alpha = alpha;
             }
-            for (int i = 0, max = wit.Length; i < max; i++)
+            for (int i = 0, max = rootWidgets.Length; i < max; i++)
             {
-                wit[i].alpha = alpha;
+                rootWidgets[i].alpha = alpha;
             }
         }
     }

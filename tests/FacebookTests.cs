@@ -31,7 +31,7 @@ end";
         File.WriteAllText(Util.LuaDirectory + "Main.lua", MainLua);
         LuaModule lua = new LuaModule();
         new GameObject("client").AddComponent<PokerClient>().AddModule(lua);
-        typeof(FBToolKit).GetField("facebookInitint", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        typeof(FBToolKit).GetField("facebookIniting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
         return lua;
     }
 

@@ -16,7 +16,7 @@ public class StartTests
         public string Name { get { return "Rec"; } }
         public bool Initialize(IGameModuleManager owner) { return true; }
         public void OnRelease() { Released = true; }
-        public void OnUpdate(float deltaTime, float uncaleTime) { Updates++; }
+        public void OnUpdate(float deltaTime, float unscaleTime) { Updates++; }
     }
 
     class RecordingState : FriendPokerFSMState

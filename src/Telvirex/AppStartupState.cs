@@ -170,7 +170,7 @@ namespace Telvirex
         /// <returns></returns>
         private bool IsFolderComplete()
         {
-            return IsLuaFolderComplete() && IsBunldeFolderComplete();
+            return IsLuaFolderComplete() && IsBundleFolderComplete();
         }
 
         private bool IsLuaFolderComplete()
@@ -183,7 +183,7 @@ namespace Telvirex
             return true;
         }
 
-        private bool IsBunldeFolderComplete()
+        private bool IsBundleFolderComplete()
         {
             if (!Directory.Exists(Util.BundleDirectory))
             {
@@ -295,7 +295,7 @@ namespace Telvirex
             string zipInfoPath = Path.Combine(Util.AppContentPath(), "ZipInfo.txt");
             string[] zipPathArr = new string[0];
             string zipPath = string.Empty;
-            string decompDictory = string.Empty;
+            string decompDirectory = string.Empty;
             byte[] zipContent = new byte[0];
             if (Application.platform == RuntimePlatform.Android)
             {
@@ -323,11 +323,11 @@ namespace Telvirex
                 {
                     if (zipPathArr[i].Contains("/ab/"))
                     {
-                        decompDictory = Util.BundleDirectory;
+                        decompDirectory = Util.BundleDirectory;
                     }
                     else if (zipPathArr[i].Contains("/code/"))
                     {
-                        decompDictory = Util.LuaDirectory;
+                        decompDirectory = Util.LuaDirectory;
                     }
                     else
                     {
@@ -372,7 +372,7 @@ namespace Telvirex
                     }
                 }
                 //解压缩到对应的目录下
-                bool res = ZipUtils.DecompressFileGZipBytes(zipContent, decompDictory);
+                bool res = ZipUtils.DecompressFileGZipBytes(zipContent, decompDirectory);
                 if (!res)
                 {
                     ZipErrorHandle();
@@ -383,7 +383,7 @@ namespace Telvirex
                 //复制信息文件，覆盖本地文件，用于多端通讯
                 if (zipPathArr[i].Contains("/ab/") && zipPathArr[i].Contains("Info.zip"))
                 {
-                    File.Copy(Path.Combine(decompDictory, PokerConst.ServerInfoBundleName + ".assetbundle"), Path.Combine(decompDictory, PokerConst.LocalInfoBundleName + ".assetbundle"), true);
+                    File.Copy(Path.Combine(decompDirectory, PokerConst.ServerInfoBundleName + ".assetbundle"), Path.Combine(decompDirectory, PokerConst.LocalInfoBundleName + ".assetbundle"), true);
                 }
             }
 
@@ -392,12 +392,12 @@ namespace Telvirex
 
         private IEnumerator SaveLanguageVersionRecord()
         {
-            string lanuageVContent = string.Empty;
-            string lanuageVPath = Application.streamingAssetsPath + "/" + PokerConst.CSLanguageVersionFileName;
+            string languageVContent = string.Empty;
+            string languageVPath = Application.streamingAssetsPath + "/" + PokerConst.CSLanguageVersionFileName;
 
             if (Application.platform == RuntimePlatform.Android)
             {
-                var www = new WWW(lanuageVPath);
+                var www = new WWW(languageVPath);
                 yield return www;
                 if (www.error != null)
                 {
@@ -405,15 +405,15 @@ namespace Telvirex
                 }
                 else
                 {
-                    lanuageVContent = www.text;
+                    languageVContent = www.text;
                 }
             }
             else
             {
-                lanuageVContent = File.ReadAllText(lanuageVPath);
+                languageVContent = File.ReadAllText(languageVPath);
             }
-            Debug.LogWarning("语言版本：" + lanuageVContent);
-            Dictionary<string, int> languageVJson = JsonConvert.DeserializeObject<Dictionary<string, int>>(lanuageVContent);
+            Debug.LogWarning("语言版本：" + languageVContent);
+            Dictionary<string, int> languageVJson = JsonConvert.DeserializeObject<Dictionary<string, int>>(languageVContent);
             PersistentDataMgr.SetInt(PokerConst.CSLanguageVersionKey, languageVJson["Version"]);
         }
 
