@@ -205,15 +205,15 @@ namespace Telvirex
         private IEnumerator GetAppTimeStamp()
         {
             string resPath = Util.AppContentPath();//streamingAsset目录
-            string apkLuaVersionPath = Path.Combine(resPath, "AppVersion.txt");
+            string appVersionPath = Path.Combine(resPath, "AppVersion.txt");
             string fileContent = string.Empty;
             if (Application.platform == RuntimePlatform.Android)
             {
-                var www = new WWW(apkLuaVersionPath);
+                var www = new WWW(appVersionPath);
                 yield return www;
                 if (www.error != null)
                 {
-                    Logger.Infor("ReleaseResources file is wrong=" + www.error + ", path=" + apkLuaVersionPath);
+                    Logger.Infor("ReleaseResources file is wrong=" + www.error + ", path=" + appVersionPath);
                 }
                 else
                 {
@@ -223,13 +223,13 @@ namespace Telvirex
             }
             else
             {
-                fileContent = File.ReadAllText(apkLuaVersionPath);
+                fileContent = File.ReadAllText(appVersionPath);
             }
 
-            Dictionary<string, string> accountInfo = JsonConvert.DeserializeObject<Dictionary<string, string>>(fileContent);
-            if (accountInfo.ContainsKey("timestamp"))
+            Dictionary<string, string> appVersionInfo = JsonConvert.DeserializeObject<Dictionary<string, string>>(fileContent);
+            if (appVersionInfo.ContainsKey("timestamp"))
             {
-                appTimeStamp = int.Parse(accountInfo["timestamp"]);
+                appTimeStamp = int.Parse(appVersionInfo["timestamp"]);
             }
             else
             {

@@ -272,7 +272,7 @@ namespace Telvirex
                 {
                     // A cache miss loads the asset's whole bundle, which caches every asset that
                     // bundle lists.
-                    AsyncLoadCoroutine(FriendPokerAssetbundleConfig.getInstance().GetAssetBundleName(name));
+                    LoadBundle(FriendPokerAssetbundleConfig.getInstance().GetAssetBundleName(name));
                 }
 
                 // Checked again because the bundle may not list this name. In that case the error
@@ -363,10 +363,10 @@ namespace Telvirex
         
 
         /// <summary>
-        /// Runs synchronously and always returns true. It opens the dependencies, then the bundle,
-        /// and caches the listed assets.
+        /// Always returns true. It opens the dependencies, then the bundle, and caches the listed
+        /// assets.
         /// </summary>
-        private static bool AsyncLoadCoroutine(string assetbundleName)
+        private static bool LoadBundle(string assetbundleName)
         {
             if (loadedAssetbundles.ContainsKey(assetbundleName))
             {
