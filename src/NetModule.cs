@@ -1,12 +1,11 @@
 using UnityEngine;
 using Telvirex.Net;
 
-/**//// <summary>
+/// <summary>
 /// 网络收发模块
 /// 1.处理从TcpClient的接收事件分发
 /// 2.管理TcpClient的连接状态
 /// </summary>
-/// 
 public sealed class NetModule : IGameModule
 {
     /// <summary>

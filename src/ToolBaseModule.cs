@@ -4,7 +4,7 @@ using Telvirex;
 using Telvirex.Net;
 using FriendPokerDelegates;
 
-/**//// <summary>
+/// <summary>
 /// gamemodule的基类,派生子类需要重组该基类的接口
 /// </summary>
 public class ToolBaseModule<T> : IGameModule
@@ -66,7 +66,7 @@ public class ToolBaseModule<T> : IGameModule
                   registerTypeMap[type].Add(id);
               else
               {
-                  Debug.LogWarning(string.Format("[NativeToolKitMoudle.RegisterOperationType]  the type({0}) repreat the id({1})!", type.ToString(), id.ToString()));
+                  Debug.LogWarning(string.Format("[NativeToolKitMoudle.RegisterOperationType]  the type({0}) repreat the id({1})!", type.ToString(), id));
               }
         }
     }
@@ -95,7 +95,7 @@ public class ToolBaseModule<T> : IGameModule
              registerTypeMap[type].Remove(id);
           else
           {
-              Debug.LogWarning(string.Format("[NativeToolKitMoudle.RemoveOperationType] can not found the type({0}) or the id({1})!", type.ToString(), id.ToString()));
+              Debug.LogWarning(string.Format("[NativeToolKitMoudle.RemoveOperationType] can not found the type({0}) or the id({1})!", type.ToString(), id));
           }
         }
     }

@@ -713,7 +713,7 @@ public class UITools {
 	public static void SetUIWidgetSize( GameObject obj, int width, int height)
 	{
 		// Only the widgets on obj itself are resized, not those on its children.
-		UIWidget[] widges = (UIWidget[])obj.GetComponents<UIWidget>();
+		UIWidget[] widges = obj.GetComponents<UIWidget>();
 		foreach (UIWidget widget in widges) 
 		{
 			widget.width = width;

@@ -252,7 +252,6 @@ namespace Telvirex
         /// <returns></returns>
         private IEnumerator RecoverAppFile()
         {
-            int deviceTimeStamp = PersistentDataMgr.GetInt(PokerConst.DeviceTimeStampKey, -1);
             yield return CoroutineManager.AddCoroutine(ReleaseAppZipFile());
             yield return CoroutineManager.AddCoroutine(SaveAppVersionRecord());
             Logger.Infor("复制本地文件完成");
@@ -287,7 +286,7 @@ namespace Telvirex
                 zipContent = File.ReadAllBytes(zipPath);
             }
 
-            bool res = ZipUtils.DecompressFileGZipBytes(zipContent, Util.LanguageDirectory);
+            ZipUtils.DecompressFileGZipBytes(zipContent, Util.LanguageDirectory);
         }
 
         private IEnumerator ReleaseAppZipFile()
@@ -331,7 +330,7 @@ namespace Telvirex
                     }
                     else
                     {
-                        Debug.LogWarning("[PokerClient.ReleaseAppZipFile]can not recognize the zip type !path = " + zipPathArr[i].ToString());
+                        Debug.LogWarning("[PokerClient.ReleaseAppZipFile]can not recognize the zip type !path = " + zipPathArr[i]);
                         continue;
                     }
                 }
