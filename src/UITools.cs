@@ -168,7 +168,7 @@ public class UITools {
     }
 
     /// <summary>
-    ///  添加Clickes
+    /// 添加事件监听
     /// </summary>
     /// <param name="go"></param>
     /// <param name="id"></param>
@@ -399,7 +399,7 @@ public class UITools {
     }
 
     /// <summary>
-    /// Delect event listener
+    /// Delete event listener
     /// </summary>
     /// <param name="id"></param>
     public static void DelEvtArg(string id)
@@ -688,7 +688,7 @@ public class UITools {
         }
     }
     /// <summary>
-    /// 设置UI、speital sprite or label...layer
+    /// 设置UI、special sprite or label...layer
     /// </summary>
     /// <param name="obj"></param>
     /// <param name="layer"></param>

@@ -440,7 +440,7 @@ namespace Telvirex
                 luaVContent = File.ReadAllText(luaVFilePath);
             }
 
-            //genrate Local File Vsersion
+            //generate the local file version record
             Dictionary<string, string> localFileData = new Dictionary<string, string>();
             string versionXml = ResourceManager.LoadTextAssetBundle(Util.GetBundleLocalPathByName(PokerConst.ServerInfoBundleName), "BundleVersion");
             Dictionary<string, string> bundleVersionDic = Util.GetMapByXml(versionXml, "Asset", "Version");
